@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// No members; adds nothing to the object it sits on.
+/// </summary>
+public class MyInputHandlerScript : MonoBehaviour {
+
+}
