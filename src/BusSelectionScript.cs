@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// The bus in view of MoveCamera is the one chosen.
+/// </summary>
+public class BusSelectionScript : MonoBehaviour {
+	public void SelectButtonClicked() {
+		PlayerPrefs.SetInt ("SelectedBus", MoveCamera.away);
+		Application.LoadLevel ("Level Selection");
+	}
+}
