@@ -94,14 +94,12 @@ public class PauseMenuScript : MonoBehaviour {
 		steering.SetActive (false);
 	}
 
-	/// <summary>
-	/// Unlike the other options, this leaves tiltControl as it is.
-	/// </summary>
 	public void TiltOptionClicked() {
 		PlayerPrefs.SetInt ("SteeringControls", 3);
 		buttonschecked.SetActive (false);
 		Tiltchecked.SetActive (true);
 		BtnControl.SetActive (false);
+		tiltControl.SetActive (true);
 		steeringchecked.SetActive (false);
 		steering.SetActive (false);
 	}
