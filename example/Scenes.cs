@@ -41,6 +41,7 @@ public static class Scenes {
 			SettingButtonHandler settings = Add<SettingButtonHandler>("Settings");
 			settings.SettingMenu = new GameObject("SettingMenu");
 			settings.Graphics = Add<Image>("GraphicsOption");
+			settings.Matrics = Add<Image>("MatricsOption");
 		} else if (scene == "Bus Selection") {
 			MoveCamera camera = Add<MoveCamera>("Main Camera");
 			camera.speed = 0.2f;

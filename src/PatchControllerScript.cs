@@ -15,8 +15,6 @@ public class PatchControllerScript : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// RotateClockWise tweens position on z while RotateAntiClockWise tweens rotation on y, so
-		// the two do not undo each other.
 		currentAngle += 60;
 		iTween.MoveTo(gameObject, iTween.Hash("y", -currentAngle, "easeType", "spring", "loopType", "none"));
 	}
@@ -24,7 +22,7 @@ public class PatchControllerScript : MonoBehaviour {
 	public void RotateClockWise() {
 		currentAngle += 60;
 
-		iTween.MoveTo(gameObject, iTween.Hash("z", -currentAngle, "easeType", "spring", "loopType", "none"));
+		iTween.RotateTo(gameObject, iTween.Hash("y", -currentAngle, "easeType", "spring", "loopType", "none"));
 	}
 
 	public void RotateAntiClockWise() {

@@ -36,6 +36,7 @@ public class PauseMenuScript : MonoBehaviour {
 			Tiltchecked.SetActive (true);
 			steeringchecked.SetActive (false);
 			buttonschecked.SetActive (false);
+			tiltControl.SetActive (true);
 		}
 		PlayerPrefs.GetInt ("SteeringControls", 1);
 		busNo = PlayerPrefs.GetInt ("SelectedBus", 1);
@@ -89,6 +90,8 @@ public class PauseMenuScript : MonoBehaviour {
 		buttonschecked.SetActive (true);
 		Tiltchecked.SetActive (false);
 		BtnControl.SetActive (true);
+		LeftButton.SetActive (true);
+		RightButton.SetActive (true);
 		tiltControl.SetActive (false);
 		steeringchecked.SetActive (false);
 		steering.SetActive (false);
@@ -111,5 +114,6 @@ public class PauseMenuScript : MonoBehaviour {
 		steeringchecked.SetActive (true);
 		steering.SetActive (true);
 		BtnControl.SetActive (false);
+		tiltControl.SetActive (false);
 	}
 }

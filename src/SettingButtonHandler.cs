@@ -13,7 +13,7 @@ public class SettingButtonHandler : MonoBehaviour {
 	int GraphicsControl;
 	int MusicControl;
 	Image SteeringMode;
-	Image Matrics;
+	public Image Matrics;
 	public Image Graphics;
 	Image Music;
 	AudioSource audio;
@@ -35,10 +35,8 @@ public class SettingButtonHandler : MonoBehaviour {
 		cashText.text = " " + PlayerPrefs.GetInt("UserCash");
 		Sound = GameObject.Find ("MMSound");
 		audio = Sound.GetComponent<AudioSource> ();
-		// settingControl is set to 1 whatever the saved pref is, so the first arrow press steps
-		// from buttons, not from the shown mode.
-		settingControl = 1;
 		int SteerController = PlayerPrefs.GetInt ("SteeringControls", 1);
+		settingControl = SteerController;
 		if (SteerController == 1) { 
 			SteeringMode.sprite = Resources.Load<Sprite> ("button");
 		} else if (SteerController == 2) {
@@ -46,20 +44,22 @@ public class SettingButtonHandler : MonoBehaviour {
 		} else if (SteerController  == 3) {
 			SteeringMode.sprite = Resources.Load<Sprite> ("tilt");
 		}
-		// GraphicsControl is also reset to 1, and the saved graphics mode only sets the sprite; no
-		// quality level is applied until an arrow is pressed.
-		GraphicsControl = 1;
 		int Graphicsmode = PlayerPrefs.GetInt ("GraphicsControls", 1);
+		GraphicsControl = Graphicsmode;
 		if (Graphicsmode == 1) {
 			Graphics.sprite = Resources.Load<Sprite> ("low");
+			QualitySettings.SetQualityLevel(0);
 		 } else if (Graphicsmode == 2) {
 			Graphics.sprite = Resources.Load<Sprite> ("medium");
+			QualitySettings.SetQualityLevel(2);
 		} else if (Graphicsmode == 3) {
 			Graphics.sprite = Resources.Load<Sprite> ("high");
+			QualitySettings.SetQualityLevel(5);
 		}
+		MatricsControl = PlayerPrefs.GetInt ("MatricsControl", 1);
 		// Music prefs are 1 for on and 2 for off, matching GamePlayScript.
-		MusicControl = 1;
 		int Musicmode = PlayerPrefs.GetInt ("MusicControl", 1);
+		MusicControl = Musicmode;
 		if (Musicmode == 1) {
 			audio.volume =1;
 			Music.sprite = Resources.Load<Sprite> ("On");
@@ -77,10 +77,10 @@ public class SettingButtonHandler : MonoBehaviour {
 		if (settingControl == 1) {
 			PlayerPrefs.SetInt("SteeringControls",3);
 			SteeringMode.sprite = Resources.Load<Sprite> ("tilt");
-		} else if (settingControl == 2) {
+		} else if (settingControl == 3) {
 			PlayerPrefs.SetInt("SteeringControls",2);
 			SteeringMode.sprite = Resources.Load<Sprite> ("steering");
-		} else if (settingControl == 3) {
+		} else if (settingControl == 2) {
 			PlayerPrefs.SetInt("SteeringControls",1);
 			SteeringMode.sprite = Resources.Load<Sprite> ("button");
 		}
@@ -114,8 +114,7 @@ public class SettingButtonHandler : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// MatricsControl starts at 0 and Matrics is never assigned, so only a value of 1 or 2 reaches
-	/// the sprite code.
+	/// MatricsControl is 1 for mph and 2 for kmh, like the saved pref.
 	/// </summary>
 	public void LeftButtonMatrics() {
 		if (MatricsControl == 1) {
@@ -156,11 +155,11 @@ public class SettingButtonHandler : MonoBehaviour {
 			PlayerPrefs.SetInt("GraphicsControls",3);
 			Graphics.sprite = Resources.Load<Sprite> ("high");
 			QualitySettings.SetQualityLevel(5);
-		} else if (GraphicsControl == 2) {
+		} else if (GraphicsControl == 3) {
 			PlayerPrefs.SetInt("GraphicsControls",2);
 			Graphics.sprite = Resources.Load<Sprite> ("medium");
 			QualitySettings.SetQualityLevel(2);
-		}else if (GraphicsControl == 3) {
+		}else if (GraphicsControl == 2) {
 			PlayerPrefs.SetInt("GraphicsControls",1);
 			Graphics.sprite = Resources.Load<Sprite> ("low");
 			QualitySettings.SetQualityLevel(0);

@@ -89,16 +89,22 @@ public class GameTests {
 		Assert.True(settings.SettingMenu.activeSelf && Obj("Back").activeSelf && !Obj("setting").activeSelf);
 		settings.BackButton();
 		Assert.False(settings.SettingMenu.activeSelf || Obj("Back").activeSelf);
-		foreach ((int mode, string sprite) in new[] { (2, "steering"), (3, "tilt"), (1, "button") }) {
-			settings.RightButtonSteeringMode();
+		Action right = settings.RightButtonSteeringMode, left = settings.LeftButtonSteeringMode;
+		foreach ((Action press, int mode, string sprite) in new[] { (right, 2, "steering"), (right, 3, "tilt"), (right, 1, "button"), (left, 3, "tilt"), (left, 2, "steering"), (left, 1, "button") }) {
+			press();
 			Assert.Equal(mode, PlayerPrefs.GetInt("SteeringControls"));
 			Assert.Equal(sprite, Obj("SteeringOption").GetComponent<Image>().sprite.name);
 		}
-		foreach ((int mode, int quality) in new[] { (2, 2), (3, 5), (1, 0) }) {
-			settings.RightButtonGraphics();
+		right = settings.RightButtonGraphics;
+		left = settings.LeftButtonGraphics;
+		foreach ((Action press, int mode, int quality) in new[] { (right, 2, 2), (right, 3, 5), (right, 1, 0), (left, 3, 5), (left, 2, 2), (left, 1, 0) }) {
+			press();
 			Assert.Equal(mode, PlayerPrefs.GetInt("GraphicsControls"));
 			Assert.Equal(quality, QualitySettings.GetQualityLevel());
 		}
+		settings.RightButtonMatrics();
+		settings.RightButtonMatrics();
+		Assert.Equal((1, "mph"), (PlayerPrefs.GetInt("MatricsControl"), Obj("MatricsOption").GetComponent<Image>().sprite.name));
 		AudioSource music = Obj("MMSound").GetComponent<AudioSource>();
 		settings.LeftButtonMusic();
 		Assert.Equal((0, 2), (music.volume, PlayerPrefs.GetInt("MusicControl")));
@@ -159,6 +165,7 @@ public class GameTests {
 			PlayerPrefs.SetInt("SteeringControls", mode);
 			StartLevel("Level1");
 			Assert.Equal(shown, Find<GamePlayScript>().GameButtons.Select(b => b.activeSelf));
+			Assert.Equal(mode == 3, Find<PauseMenuScript>().tiltControl.activeSelf);
 		}
 		Assert.Equal(0, Obj("gp").GetComponent<AudioSource>().volume);
 	}
@@ -223,14 +230,17 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void TiltOptionShowsTheTiltControlOnly() {
+	public void EachSteeringOptionShowsItsOwnControlOnly() {
 		Load("Level1");
 		PauseMenuScript pause = Find<PauseMenuScript>();
 		pause.ButtonsOptionClicked();
+		Assert.True(pause.LeftButton.activeSelf && pause.RightButton.activeSelf);
 		pause.TiltOptionClicked();
 		Assert.True(pause.tiltControl.activeSelf);
 		Assert.False(pause.BtnControl.activeSelf || pause.steering.activeSelf);
 		Assert.Equal(3, PlayerPrefs.GetInt("SteeringControls"));
+		pause.SteeringOptionClicked();
+		Assert.False(pause.tiltControl.activeSelf);
 	}
 
 	[Fact]
@@ -246,6 +256,9 @@ public class GameTests {
 		Assert.Equal(45, Find<RotateWheel>().transform.localRotation.eulerAngles.z);
 		PatchControllerScript patch = Find<PatchControllerScript>();
 		patch.RotateAntiClockWise();
-		Assert.NotEqual(0, patch.transform.localRotation.eulerAngles.y);
+		float turned = patch.transform.localRotation.eulerAngles.y;
+		Assert.NotEqual(0, turned);
+		patch.RotateClockWise();
+		Assert.Equal((turned - 60, 0f), (patch.transform.localRotation.eulerAngles.y, patch.transform.position.z));
 	}
 }
