@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class BusSelectionScript : MonoBehaviour {
 	public void SelectButtonClicked() {
-		PlayerPrefs.SetInt ("SelectedBus", MoveCamera.away);
+		PlayerPrefs.SetInt ("SelectedBus", MoveCamera.busInView);
 		Application.LoadLevel ("Level Selection");
 	}
 }

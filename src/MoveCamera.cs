@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Browses six camera positions, one per marker; away runs 1 to 6 and wraps both ways.
+/// Browses six camera positions, one per marker; busInView runs 1 to 6 and wraps both ways.
 /// </summary>
 public class MoveCamera : MonoBehaviour
 {
@@ -18,13 +18,13 @@ public class MoveCamera : MonoBehaviour
 	/// <summary>
 	/// Static, so other scripts can read which marker is in view.
 	/// </summary>
-	public static int away;
+	public static int busInView;
 
 	bool ismove;
 
 	void Start()
 	{
-		away = 1;
+		busInView = 1;
 
 		ismove = true;
 
@@ -36,22 +36,22 @@ public class MoveCamera : MonoBehaviour
 	/// </summary>
 	public void RightBtnmoveclick(){
 
-		if (away!=6) {
-			away++;
+		if (busInView!=6) {
+			busInView++;
 		}
 		else {
-			away=1;}
+			busInView=1;}
 
 
 	}
 	
 	public void LeftBtnmoveclick(){
 		
-		if (away!=1) {
-			away--;
+		if (busInView!=1) {
+			busInView--;
 		}
 		else {
-			away=6;}
+			busInView=6;}
 		
 	}
 
@@ -59,42 +59,42 @@ public class MoveCamera : MonoBehaviour
 	void Update()
 	{
 
-		if (away==1 && away !=6) {
+		if (busInView==1 && busInView !=6) {
 			// SmoothStep with a fixed speed as t moves a fraction of the remaining distance each
 			// frame, so the camera eases toward the offset point but the step depends on frame
 			// rate; height is snapped, not eased.
 			transform.position = new Vector3(Mathf.SmoothStep (transform.position.x, startMarker.position.x+5 ,speed),4,Mathf.SmoothStep (transform.position.z, startMarker.position.z+9 ,speed));
 			transform.LookAt(startMarker);
-			print (away);
+			print (busInView);
 		}
-		else if (away==2 && away !=6) {
+		else if (busInView==2 && busInView !=6) {
 			transform.position = new Vector3(Mathf.SmoothStep (transform.position.x, endMarker1.position.x+13 ,speed),3,Mathf.SmoothStep (transform.position.z, endMarker1.position.z+5 ,speed));
 			transform.LookAt(endMarker1.transform);
-			print (away);
+			print (busInView);
 		
 		}
-		else if (away==3 && away !=6) {
+		else if (busInView==3 && busInView !=6) {
 			transform.position = new Vector3(Mathf.SmoothStep (transform.position.x, endMarker2.position.x-2 ,speed),3,Mathf.SmoothStep (transform.position.z, endMarker2.position.z-12 ,speed));
 			transform.LookAt(endMarker2.transform);
-			print (away);
+			print (busInView);
 		
 		}
-		else if (away==4 && away !=6) {
+		else if (busInView==4 && busInView !=6) {
 			transform.position = new Vector3(Mathf.SmoothStep (transform.position.x, endMarker3.position.x+8.5f ,speed),3,Mathf.SmoothStep (transform.position.z, endMarker3.position.z-3 ,speed));
 			transform.LookAt(endMarker3.transform);
-			print (away);
+			print (busInView);
 		
 		}
-		else if (away==5 && away !=6) {
+		else if (busInView==5 && busInView !=6) {
 			transform.position = new Vector3(Mathf.SmoothStep (transform.position.x, endMarker4.position.x+7 ,speed),3,Mathf.SmoothStep (transform.position.z, endMarker4.position.z-7 ,speed));
 			transform.LookAt(endMarker4.transform);
-			print (away);
+			print (busInView);
 		
 		}
-		else if (away==6) {
+		else if (busInView==6) {
 			transform.position = new Vector3(Mathf.SmoothStep (transform.position.x, endMarker5.position.x-10 ,speed),3,Mathf.SmoothStep (transform.position.z, endMarker5.position.z+4 ,speed));
 			transform.LookAt(endMarker5.transform);
-			print (away);
+			print (busInView);
 		}
 		
 	}

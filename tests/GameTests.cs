@@ -117,9 +117,9 @@ public class GameTests {
 		Load("Bus Selection");
 		MoveCamera camera = Find<MoveCamera>();
 		camera.LeftBtnmoveclick();
-		Assert.Equal(6, MoveCamera.away);
+		Assert.Equal(6, MoveCamera.busInView);
 		camera.RightBtnmoveclick();
-		Assert.Equal(1, MoveCamera.away);
+		Assert.Equal(1, MoveCamera.busInView);
 		camera.LeftBtnmoveclick();
 		Wait(1);
 		Assert.True(camera.transform.position.x > 10 && camera.transform.position.z > 10);
