@@ -8,7 +8,7 @@ using Image = UnityEngine.UI.Image;
 /// </summary>
 public class SettingButtonHandler : MonoBehaviour {
 
-	int settingControl;
+	int SteeringControl;
 	int MatricsControl;
 	int GraphicsControl;
 	int MusicControl;
@@ -36,7 +36,7 @@ public class SettingButtonHandler : MonoBehaviour {
 		Sound = GameObject.Find ("MMSound");
 		audio = Sound.GetComponent<AudioSource> ();
 		int SteerController = PlayerPrefs.GetInt ("SteeringControls", 1);
-		settingControl = SteerController;
+		SteeringControl = SteerController;
 		if (SteerController == 1) { 
 			SteeringMode.sprite = Resources.Load<Sprite> ("button");
 		} else if (SteerController == 2) {
@@ -74,43 +74,43 @@ public class SettingButtonHandler : MonoBehaviour {
 	/// then the index steps back with wrap 1 to 3.
 	/// </summary>
 	public void LeftButtonSteeringMode() {
-		if (settingControl == 1) {
+		if (SteeringControl == 1) {
 			PlayerPrefs.SetInt("SteeringControls",3);
 			SteeringMode.sprite = Resources.Load<Sprite> ("tilt");
-		} else if (settingControl == 3) {
+		} else if (SteeringControl == 3) {
 			PlayerPrefs.SetInt("SteeringControls",2);
 			SteeringMode.sprite = Resources.Load<Sprite> ("steering");
-		} else if (settingControl == 2) {
+		} else if (SteeringControl == 2) {
 			PlayerPrefs.SetInt("SteeringControls",1);
 			SteeringMode.sprite = Resources.Load<Sprite> ("button");
 		}
 		
-		if (settingControl == 1) {
-			settingControl = 3;
+		if (SteeringControl == 1) {
+			SteeringControl = 3;
 		} else {
-			settingControl = settingControl - 1;
+			SteeringControl = SteeringControl - 1;
 		}
 	}
 	
 	/// <summary>
-	/// Forward cycle buttons, wheel, tilt; settingControl is the index before the press.
+	/// Forward cycle buttons, wheel, tilt; SteeringControl is the index before the press.
 	/// </summary>
 	public void RightButtonSteeringMode() {
-		if (settingControl == 1) {
+		if (SteeringControl == 1) {
 			PlayerPrefs.SetInt("SteeringControls",2);
 			SteeringMode.sprite = Resources.Load<Sprite> ("steering");
-		} else if (settingControl == 2) {
+		} else if (SteeringControl == 2) {
 			PlayerPrefs.SetInt("SteeringControls",3);
 			SteeringMode.sprite = Resources.Load<Sprite> ("tilt");
-		} else if (settingControl == 3) {
+		} else if (SteeringControl == 3) {
 			PlayerPrefs.SetInt("SteeringControls",1);
 			SteeringMode.sprite = Resources.Load<Sprite> ("button");
 		}
 		
-		if (settingControl == 3) {
-			settingControl = 1;
+		if (SteeringControl == 3) {
+			SteeringControl = 1;
 		} else {
-			settingControl = settingControl + 1;
+			SteeringControl = SteeringControl + 1;
 		}
 	}
 	/// <summary>
