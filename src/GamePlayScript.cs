@@ -31,7 +31,7 @@ public class GamePlayScript : MonoBehaviour {
 	public GameObject HeadLight;
 
 	void Awake(){
-		GameObject terrains = (Instantiate(Resources.Load("BUS_terrin_01",typeof(GameObject))) as GameObject);
+		Instantiate(Resources.Load("BUS_terrin_01",typeof(GameObject)));
 		Chartboost.cacheInterstitial (CBLocation.GameScreen);
 	}
 
